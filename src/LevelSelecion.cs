@@ -161,6 +161,7 @@ public class LevelSelecion : MonoBehaviour {
 		}
 		// The chosen level is stored before loading so the gameplay scene can read it.
 		PlayerPrefs.SetInt ("CurrentLevel",i);
+		LevelSelection.goToLevel = i - 1;
 		loading.SetActive (true);
 		levels.SetActive (false);
 		// The interstitial shows only while ad removal is not bought and one is ready. Otherwise
