@@ -226,6 +226,8 @@ public class JobTests {
 		Assert.NotNull (Obj ("MuzzleFlash(Clone)"));
 		Assert.True (Plays ("Pistol") && Obj ("slide").transform.localPosition.z < 0);
 		Assert.StartsWith ("crosshairTexture", Engine.drawn[0]);
+		Wait (0.1f);
+		Assert.Null (Obj ("Bullet(Clone)"));
 	}
 
 	[Fact]
