@@ -30,6 +30,7 @@ public static class Scenes {
 		// The stats preview, the chapter arrows and the music switch have objects of their own.
 		GunSelection preview = scripts.AddComponent<GunSelection> ();
 		preview.guns = Enumerable.Range (0, 5).Select (i => new GameObject ("model" + i)).ToArray ();
+		preview.cashText = Label ("statsCashText", "");
 		ShopBuying stats = scripts.AddComponent<ShopBuying> ();
 		stats.unlockButton = new GameObject ("statsUnlockButton");
 		stats.SelectButton = new GameObject ("statsSelectButton");
@@ -56,6 +57,8 @@ public static class Scenes {
 		foreach (Type t in new[] { typeof (Ok), typeof (GameController), typeof (ClearLevel), typeof (Counter), typeof (BottleSound) }) {
 			scripts.AddComponent (t);
 		}
+		// GameController and Ok show and hide the one objectives panel.
+		scripts.GetComponent<GameController> ().Objectivemenu = new GameObject ("objectMenu");
 		scripts.AddComponent<BulletControl> ().bulletCounter = 10;
 		scripts.AddComponent<TimerOnScreen> ().lessTime = Enumerable.Range (0, 20).Select (i => 60f + 10 * i).ToArray ();
 		GameObject player = new GameObject ("player");

@@ -108,7 +108,9 @@ public class JobTests {
 
 	[Fact]
 	public void StatsPreviewFollowsCounterWithSlidersAndPricePanel () {
-		Start (1);
+		Start (1, ("score", 321), ("Cash", 50));
+		Wait (Scenes.step);
+		Assert.Equal ("321", Script<GunSelection> ().cashText.text);
 		Script<GunSelection> ().Buttoncontr ("next");
 		Script<GunSelection> ().Buttoncontr ("next");
 		Wait (Scenes.step);
@@ -180,7 +182,7 @@ public class JobTests {
 		Start (2);
 		Assert.True (Time.timeScale == 0 && Shown ("objectMenu") && !Shown ("player"));
 		Script<Ok> ().ok ();
-		Assert.True (Time.timeScale == 1 && !Shown ("objectMenu") && Shown ("player") && Shown ("trackPad") && Shown ("FireButton"));
+		Assert.True (Time.timeScale == 1 && !Script<GameController> ().Objectivemenu.activeSelf && Shown ("player") && Shown ("trackPad") && Shown ("FireButton"));
 		Wait (0.15f);
 		Assert.False (Plays ("gunReadySound3"));
 		Wait (0.1f);
