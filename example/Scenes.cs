@@ -94,7 +94,7 @@ public static class Scenes {
 		for (int i = 0; i < 2; i++) {
 			GameObject wheel = new GameObject ("wheel" + i);
 			wheel.transform.parent = cart.transform;
-			wheel.AddComponent<WheelMOve> ().x = 5;
+			wheel.AddComponent<WheelMOve> ().x = 320;
 		}
 		cart.transform.position = new Vector3 (0, -50, 0);
 		foreach (string side in new[] { "left", "right" }) {

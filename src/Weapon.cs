@@ -161,12 +161,10 @@ public static int bulletCounter = 0;
 	}
 
 	public void Fire(){
-		// These two counters change on every call, before the fire-rate check, so held automatic
-		// fire updates them every frame.
-		bulletCounter--;
-		ShootedBullet++;
 		if(Time.time > FireTimeStamp){
 			
+			bulletCounter--;
+			ShootedBullet++;
 			anim.Play("Fire");
 			
 			// With FireRate 0.05 the body runs at most 20 times a second.
@@ -332,8 +330,7 @@ public static int bulletCounter = 0;
 			if(Vector3.Dot(transform.forward, target.transform.position - transform.position) > 0){
 				
 				Vector3 aim = Camera.main.GetComponent<Camera>().WorldToScreenPoint(target.transform.position);
-				// Only the left half of the screen width counts as on screen.
-				Rect screen = new Rect(0, 0, Screen.width/2, Screen.height);
+				Rect screen = new Rect(0, 0, Screen.width, Screen.height);
 				
 				if(screen.Contains(aim)){
 					

@@ -12,13 +12,12 @@ public class WheelMOve : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Follows moveCart's shared flags and turns by x, y, z degrees per frame, not scaled by
-		// time.
+		// Follows moveCart's shared flags and turns by x, y, z degrees per second of scaled time.
 		if (moveCart.left) {
-			transform.Rotate (-x,-y,-z);
+			transform.Rotate (-x*Time.deltaTime,-y*Time.deltaTime,-z*Time.deltaTime);
 		}
 		if (moveCart.right) {
-			transform.Rotate (x,y,z);
+			transform.Rotate (x*Time.deltaTime,y*Time.deltaTime,z*Time.deltaTime);
 		}
 	}
 }

@@ -114,8 +114,10 @@ public class RuleTests {
 		Assert.Equal ((10, 9), (Weapon.hitBottle, Weapon.bulletCounter));
 		Assert.Equal (10, Engine.objects.Count (o => o.name == "Bullet(Clone)"));
 		Level (0, 1);
+		Weapon.ShootedBullet = 0;
 		Shoot (32);
 		Assert.True (Engine.objects.Count (o => o.name == "MuzzleFlash(Clone)") > 5);
+		Assert.Equal (Engine.objects.Count (o => o.name == "MuzzleFlash(Clone)"), Weapon.ShootedBullet);
 	}
 
 	[Fact]
@@ -144,5 +146,8 @@ public class RuleTests {
 		CF2Input.Release (1);
 		Wait (Scenes.step);
 		Assert.True (Camera.main.fieldOfView == 60 && Script<Weapon> ().target);
+		Script<Weapon> ().target.transform.position += new Vector3 (2, 0, 0);
+		Wait (Scenes.step);
+		Assert.True (Script<Weapon> ().target && Engine.drawn.Exists (d => d.StartsWith ("lockedTexture")));
 	}
 }
