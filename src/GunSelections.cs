@@ -394,7 +394,6 @@ public class GunSelections : MonoBehaviour {
 					PlayerPrefs.SetInt ("gun0",0);
 					buyingpanle.SetActive(false);
 					totalCash = PlayerPrefs.GetInt ("Cash");
-					totalCash = totalCash;
 					
 					PlayerPrefs.SetInt ("Cash",totalCash);
 					// Save writes to disk at once, so the ownership flag and the deducted cash
