@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 public class UnityAdsRewardedButton : MonoBehaviour {
-	bool isTrue;
 
 
 	// Use this for initialization

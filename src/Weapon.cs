@@ -59,12 +59,9 @@ public static int bulletCounter = 0;
 
 	private Vector3 reloadOffset;
 	private Vector3 reloadOffsetWorld;
-	private Vector3 newPos;
-	private Vector3 newDir;
 	private Vector3 newDirCam;
 	private Vector3 newPosMovable;
 	private RaycastHit hit;
-	private RaycastHit hit22;
 	private GameObject flash;
 	private AudioSource audioSource;
 
