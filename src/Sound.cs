@@ -48,12 +48,11 @@ public class Sound : MonoBehaviour
             SoundOn.SetActive(false);
             SoundOff.SetActive(true);
             PlayerPrefs.SetInt("Sound", Snd);
-            PlayerPrefs.GetInt("Sound");
         }
 
 
         // The volume equals the flag, so 1 plays at full volume and 0 mutes.
-        GameSound.volume = (int)Snd;// Setting Parameter on Audio Source
+        GameSound.volume = Snd;// Setting Parameter on Audio Source
     }
 
 }

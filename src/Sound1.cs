@@ -46,11 +46,10 @@ public class Sound1 : MonoBehaviour {
             SoundOn.SetActive(false);
             SoundOff.SetActive(true);
             PlayerPrefs.SetInt("Music", Snd);
-            PlayerPrefs.GetInt("Music");
         }
 
 
         // The volume equals the flag, so 1 plays at full volume and 0 mutes.
-        GameMusic.volume = (int)Snd;// Setting Parameter on Audio Source
+        GameMusic.volume = Snd;// Setting Parameter on Audio Source
     }
 }
