@@ -16,7 +16,7 @@ public class LevelActive : MonoBehaviour {
 	
 	public GameObject[] drone;
 	
-	bool _true;
+	bool rotationSet;
 	void Start () {
 		// Levels, LevelsObjectives and PlayerPos need entries for every selectable level, 0 to 19.
 		Levels[LevelSelection.goToLevel].SetActive(true);
@@ -29,12 +29,12 @@ public class LevelActive : MonoBehaviour {
 		// Repeated every frame; after the first activation this has no further effect.
 		PlayerWeapons[GunSelections.GunCount].SetActive(true);
 		
-		// Rotation is applied once, on the first Update, guarded by _true. Levels without a branch
+		// Rotation is applied once, on the first Update, guarded by rotationSet. Levels without a branch
 		// keep the player's scene rotation. The mapping is not one to one: levels 12 and 18 both
 		// use PlayerRotation[7], and level 14 uses PlayerRotation[2].
-		if(!_true)
+		if(!rotationSet)
 		{
-			_true = true;
+			rotationSet = true;
 			if(LevelSelection.goToLevel == 0 )
 			{
 				Player.transform.rotation = PlayerRotation[0].transform.rotation;
