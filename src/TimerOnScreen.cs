@@ -134,9 +134,8 @@ public class TimerOnScreen : MonoBehaviour
 
 		int minutes = chgangetimer / 60;
 		int seconds = chgangetimer % 60;
-		string chng = string.Format ("{0:00}:{1:00}", minutes, seconds);
 
-		TimerText.text=chng;
+		TimerText.text=string.Format ("{0:00}:{1:00}", minutes, seconds);
 
 
 		// The timer is set back to 0, so this branch runs on every later frame and "failed" is
